@@ -1,0 +1,9 @@
+namespace Print3d {
+	public enum DeviceStatus {
+		Unknown,
+		Idle,
+		Busy,
+		Offline,
+		Error
+	}
+}

@@ -1,0 +1,8 @@
+namespace Print3dViewModel {
+	public enum JobStatus {
+		Pending,
+		Completed,
+		Error,
+		Canceled
+	}
+}

@@ -1,0 +1,8 @@
+namespace Print3dViewModel {
+	public enum JobTaskStatus {
+		Pending,
+		Completed,
+		Error,
+		Canceled
+	}
+}

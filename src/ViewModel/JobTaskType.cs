@@ -1,0 +1,7 @@
+namespace Print3dViewModel {
+	public enum JobTaskType {
+		Preprocess,
+		Upload,
+		Build
+	}
+}
