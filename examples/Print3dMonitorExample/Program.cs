@@ -10,7 +10,7 @@ namespace Print3dMonitorExample {
 	internal class JobList : JobCollectionViewModelBase {
 	}
 
-	internal class Task : ViewModelBase, IJobTaskViewModel {
+	internal class JobTask : ViewModelBase, IJobTaskViewModel {
 		private double? _actualProgress;
 
 		public JobTaskType Type { get; set; }
@@ -28,8 +28,8 @@ namespace Print3dMonitorExample {
 
 	internal static class Program {
 		private static void Main() {
-			var preprocess = new Task { Type = JobTaskType.Preprocess };
-			var build = new Task { Type = JobTaskType.Build };
+			var preprocess = new JobTask { Type = JobTaskType.Preprocess };
+			var build = new JobTask { Type = JobTaskType.Build };
 			var bracket = new Job { Name = "bracket.stl", Priority = 2, Tasks = { preprocess, build } };
 			bracket.PropertyChanged += (sender, e) => {
 				if (e.PropertyName == nameof(Job.Progress)) {
@@ -42,8 +42,8 @@ namespace Print3dMonitorExample {
 
 			var jobs = new[] {
 				bracket,
-				new Job { Name = "gear.stl", Priority = 1, Tasks = { new Task { ActualProgress = 0.9 } } },
-				new Job { Name = "axle.stl", Priority = 3, Tasks = { new Task() } }
+				new Job { Name = "gear.stl", Priority = 1, Tasks = { new JobTask { ActualProgress = 0.9 } } },
+				new Job { Name = "axle.stl", Priority = 3, Tasks = { new JobTask() } }
 			};
 			foreach (var column in new[] { "Priority", "Progress" }) {
 				Array.Sort(jobs, new JobList().CreateItemPropertyComparer(column));

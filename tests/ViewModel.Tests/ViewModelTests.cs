@@ -16,8 +16,8 @@ namespace Print3dMonitor.Tests {
 			}
 		}
 
-		private class Task : ViewModelBase, IJobTaskViewModel {
-			public Task(double? progress) {
+		private class JobTask : ViewModelBase, IJobTaskViewModel {
+			public JobTask(double? progress) {
 				ActualProgress = progress;
 			}
 
@@ -60,8 +60,8 @@ namespace Print3dMonitor.Tests {
 		[InlineData("ActualProgress")]
 		public void JobProgressFollowsItsTasks(string propertyName) {
 			var job = new Job();
-			var task = new Task(null);
-			job.Tasks.Add(new Task(0.2));
+			var task = new JobTask(null);
+			job.Tasks.Add(new JobTask(0.2));
 			job.Tasks.Add(task);
 
 			task.Report(0.6, propertyName);
@@ -72,10 +72,10 @@ namespace Print3dMonitor.Tests {
 		[Fact]
 		public void JobProgressCountsTasksWithoutProgressAndLetsRemovedTasksGo() {
 			var job = new Job();
-			var removed = new Task(0.9);
-			var cleared = new Task(0.6);
+			var removed = new JobTask(0.9);
+			var cleared = new JobTask(0.6);
 			job.Tasks.Add(cleared);
-			job.Tasks.Add(new Task(null));
+			job.Tasks.Add(new JobTask(null));
 			Assert.Equal(0.3, job.Progress.Value, 6);
 
 			job.Tasks.Add(removed);
@@ -83,13 +83,13 @@ namespace Print3dMonitor.Tests {
 			Assert.Equal(0.3, job.Progress.Value, 6);
 
 			job.Progress = 0.1;
-			removed.Report(0.0, nameof(Task.ActualProgress));
+			removed.Report(0.0, nameof(JobTask.ActualProgress));
 			Assert.Equal(0.1, job.Progress);
 
 			job.Tasks.Clear();
 			Assert.Null(job.Progress);
 			job.Progress = 0.1;
-			cleared.Report(0.0, nameof(Task.ActualProgress));
+			cleared.Report(0.0, nameof(JobTask.ActualProgress));
 			Assert.Equal(0.1, job.Progress);
 		}
 
